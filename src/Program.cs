@@ -15,10 +15,11 @@ namespace GetPhysicalMedia
 
             response += "" +
                 "<physicalMedia>\n";
-            foreach (System.Management.ManagementObject mo in query.GetInstances())
+            foreach (System.Management.ManagementObject wmiObject in query.GetInstances())
             {
-                // Values are concatenated unescaped, so a quote or angle bracket in any WMI
-                // property passes straight into the output. A null property concatenates as an
+                var mo = new EscapedProperties(wmiObject);
+                // Values are escaped, so a quote, ampersand or angle bracket in any WMI property
+                // stays inside its attribute. A null property concatenates as an
                 // empty string.
                 response += "\t" +
                     "<physicalMedium " +
@@ -52,6 +53,18 @@ namespace GetPhysicalMedia
             // WriteLine adds a newline after the trailing one, so output ends with a blank line.
             Console.WriteLine(response);
             
+        }
+
+        /// <summary>
+        /// Gives a WMI object's property values escaped for an XML attribute; null stays null.
+        /// </summary>
+        class EscapedProperties
+        {
+            readonly System.Management.ManagementObject mo;
+
+            public EscapedProperties(System.Management.ManagementObject mo) { this.mo = mo; }
+
+            public string this[string name] => System.Security.SecurityElement.Escape(mo[name]?.ToString());
         }
     }
 }
