@@ -33,7 +33,7 @@ namespace GetPhysicalMedia
                     "model='" + mo["Model"] + "' " +
                     "sku='" + mo["SKU"] + "' " +
                     "serialNumber='" + mo["SerialNumber"] + "' " +
-                    "tag='" + System.Text.RegularExpressions.Regex.Replace((string)mo["Tag"], @"\\", @"&#92;") + "' " +
+                    "tag='" + System.Text.RegularExpressions.Regex.Replace(mo["Tag"], @"\\", @"&#92;") + "' " +
                     "version='" + mo["Version"] + "' " +
                     "partNumber='" + mo["PartNumber"] + "' " +
                     "otherIdentifyingInfo='" + mo["OtherIdentifyingInfo"] + "' " +
